@@ -228,7 +228,7 @@ namespace Client_und_Server
            {
                // The flag is set before the sockets are closed, so the read callbacks completed by
                // the close return at once instead of reporting errors. It is cleared again once
-               // the list has been reset.
+               // the list has been reset; a read completing after that ends on its closed stream.
                blnEnd = true;
                try
                {
@@ -307,9 +307,9 @@ namespace Client_und_Server
                 ClientInfo cInfo = (ClientInfo)listClients[intIndex];
 
                 AppendToRichEditControl(intIndex, "R", "Connect von remoten Chatpartner");                
-                // The list index travels as the async state, and OnDataReceived casts it back to
-                // find the ClientInfo.
-                cInfo.networkStream.BeginRead(cInfo.receiveBuffer, 0, cInfo.receiveBuffer.Length, asyncCallBackReceive, intIndex);
+                // The ClientInfo travels as the async state, so a read that completes after the
+                // stop handler has replaced listClients still finds its own, closed stream.
+                cInfo.networkStream.BeginRead(cInfo.receiveBuffer, 0, cInfo.receiveBuffer.Length, asyncCallBackReceive, cInfo);
 
                 // Each accept handles one client, so the accept has to be re-armed here or no
                 // further partner could connect.
@@ -353,10 +353,10 @@ namespace Client_und_Server
 
             // Get the origin client of the transmitted data. The client-data  were given/submitted when the function "networkStream.BeginRead" 
             //were executed
-            int intIndex = (int)asyn.AsyncState;
+            ClientInfo cInfo = (ClientInfo)asyn.AsyncState;
+            int intIndex = cInfo.intConnID;
             try
             {
-                ClientInfo cInfo = (ClientInfo)listClients[intIndex];  
                 int intRead = cInfo.networkStream.EndRead(asyn);
 
                 // Handle case of connection was gracefully closed by the remote side.
@@ -389,7 +389,7 @@ namespace Client_und_Server
                 }
                 
                 //Receive the data from the remote client
-                cInfo.networkStream.BeginRead(cInfo.receiveBuffer, 0, cInfo.receiveBuffer.Length, asyncCallBackReceive, intIndex);
+                cInfo.networkStream.BeginRead(cInfo.receiveBuffer, 0, cInfo.receiveBuffer.Length, asyncCallBackReceive, cInfo);
             }
             //Required by calls to the underlying network transport.
 
@@ -453,7 +453,7 @@ namespace Client_und_Server
                     asyncCallBackReceive = new AsyncCallback(OnDataReceived);
                 }
                 ClientInfo cInfo = (ClientInfo)listClients[intIndex];
-                cInfo.networkStream.BeginRead(cInfo.receiveBuffer, 0, cInfo.receiveBuffer.Length, asyncCallBackReceive, intIndex);
+                cInfo.networkStream.BeginRead(cInfo.receiveBuffer, 0, cInfo.receiveBuffer.Length, asyncCallBackReceive, cInfo);
               
             }
             catch (System.Net.Sockets.SocketException ex1)
