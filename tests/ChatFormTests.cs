@@ -218,7 +218,7 @@ namespace Client_und_Server.Tests
             Get<Button>("bttStopListening").PerformClick();
             Assert.True(ClosedByForm(peer));
             Thread.Sleep(500);
-            Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f.GetType().Name == "MessageBoxForm");
+            Assert.Null(OpenMessageBox());
             Assert.Empty(Get<ListBox>("listBoxClientList").Items);
             Assert.True(Get<Button>("bttStartListening").Enabled);
             Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", intPort));
@@ -342,7 +342,7 @@ namespace Client_und_Server.Tests
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
+                Form box = OpenMessageBox();
                 if (box != null)
                 {
                     timer.Stop();
@@ -354,6 +354,12 @@ namespace Client_und_Server.Tests
             action();
             timer.Dispose();
             return strText;
+        }
+
+        /// <summary>The message box open now, on any thread, or null.</summary>
+        static Form OpenMessageBox()
+        {
+            return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
         }
 
         /// <summary>Runs Program.Main and calls the action once its window is shown; the window is closed after it.</summary>
