@@ -61,6 +61,7 @@ namespace Client_und_Server
             public System.Net.Sockets.NetworkStream networkStream;
             public System.IO.StreamWriter streamWriter;
             public byte[] receiveBuffer;
+            public System.Text.Decoder decoder;
             public ClientInfo() { }
             public ClientInfo(System.Net.Sockets.TcpClient tcp_Client, string str_RemoteNickname, string str_CSConn)
             {
@@ -101,15 +102,17 @@ namespace Client_und_Server
                 // is reset to 0 exactly when the list is replaced with an empty one.
                 intConnID = intNumberEntry - 1;
                 String strHelp = tcpClient.Client.RemoteEndPoint.ToString();
-                // The remote endpoint text has the form host:port. Everything before the first ':'
-                // is kept as the address and compared with txtRemoteIP and with the stored
-                // nickname list.
-                strRemoteIP = strHelp.Substring(0, strHelp.IndexOf(":"));
+                // The remote endpoint text has the form host:port, or [host]:port for IPv6.
+                // Everything before the last ':', without brackets, is kept as the address and
+                // compared with txtRemoteIP and with the stored nickname list.
+                strRemoteIP = strHelp.Substring(0, strHelp.LastIndexOf(":")).Trim('[', ']');
                 // The summary must start with the connection ID followed by ':'. The send and
                 // disconnect handlers parse the list box text up to the first ':' and use it as
                 // the index into listClients.
                 strSummary = intConnID.ToString() + ": " + strCSConn + ": " + tcpClient.Client.LocalEndPoint.ToString() +": "+ tcpClient.Client.RemoteEndPoint.ToString() +": "+ strRemoteNickname;
                 receiveBuffer = new byte[1024];
+                // The decoder keeps the bytes of a character that is split between two reads.
+                decoder = System.Text.Encoding.UTF8.GetDecoder();
             }
         }
 
@@ -168,7 +171,7 @@ namespace Client_und_Server
                     {
                         try
                         {
-                            tcpListener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Parse(combServerIP.Text), Convert.ToInt16(txtServerPort.Text));
+                            tcpListener = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Parse(combServerIP.Text), Convert.ToInt32(txtServerPort.Text));
                             // At most 4 pending connection requests are queued by the system.
                             tcpListener.Start(4);
                             // The first accept is armed here; OnClientConnect re-arms it for each
@@ -201,6 +204,10 @@ namespace Client_und_Server
                         catch (System.InvalidOperationException ex6)
                         {
                             MessageBox.Show(ex6.Message);
+                        }
+                        catch (System.OverflowException ex7)
+                        {
+                            MessageBox.Show(ex7.Message);
                         }
                     }
 
@@ -291,14 +298,14 @@ namespace Client_und_Server
                 tcp_Client = tcpListener.EndAcceptTcpClient(asyn);
                 //get the information about the client IP-Adress
                 string str_RemoteIP = tcp_Client.Client.RemoteEndPoint.ToString();
-                string strHelp = str_RemoteIP.Substring(0, str_RemoteIP.IndexOf(":"));
+                string strHelp = str_RemoteIP.Substring(0, str_RemoteIP.LastIndexOf(":")).Trim('[', ']');
                 //Found the client name in the database
                 strRemoteNick = Name_IP(strHelp);
                 //Add the information of the tcp client in the listBox (IP-Adress, port...)
-                listClients.Add(new ClientInfo(tcp_Client,strRemoteNick,"S"));
+                //The Index of the ClientInfo is the one Add returns; a Connect on the UI thread
+                //may add its own client before listClients.Count could be read
+                int intIndex = listClients.Add(new ClientInfo(tcp_Client,strRemoteNick,"S"));
                 UpdateClientListControl();
-                //The Index of the ClientInfo
-                int intIndex = listClients.Count - 1;
 
                 if (null == asyncCallBackReceive)
                 {
@@ -374,7 +381,7 @@ namespace Client_und_Server
                 // least one '\0'. A 3-byte read that decodes to a single char gives that char
                 // followed by three '\0'.
                 char[] chars = new char[intRead + 1];
-                Decoder d = System.Text.Encoding.UTF8.GetDecoder();
+                Decoder d = cInfo.decoder;
                 int charLen = d.GetChars(cInfo.receiveBuffer, 0, intRead, chars, 0);
                 //Contains the data which received from the remote client
                 string receivedString = new string(chars);
@@ -404,8 +411,11 @@ namespace Client_und_Server
             catch (System.IO.IOException ex)
             {
                 // Any IOException on read is reported as a disconnect from the remote side, and
-                // the read loop ends for this client.
+                // the read loop ends for this client. The stream and the client are closed; the
+                // writer is not, as closing it could write to the broken connection.
                 string strError = ex.Message;
+                cInfo.networkStream.Close();
+                cInfo.tcpClient.Close();
                 AppendToRichEditControl(intIndex, "R", "Disconnect von remoter Seite aus");
                 UpdateClientListControl();
             }
@@ -440,14 +450,14 @@ namespace Client_und_Server
             try
             {
                 //open the connection to the remote chat partner      
-                TcpClient tcpClient = new TcpClient(txtRemoteIP.Text, Convert.ToInt16(txtServerPort.Text));
+                TcpClient tcpClient = new TcpClient(txtRemoteIP.Text, Convert.ToInt32(txtServerPort.Text));
 
                 //Add the information of the tcp client in the listBox (IP-Adress, port...)
-                listClients.Add(new ClientInfo(tcpClient, Name_IP(txtRemoteIP.Text),"C"));
+                //The Index of the ClientInfo is the one Add returns; an accepted client may be
+                //added before listClients.Count could be read
+                int intIndex = listClients.Add(new ClientInfo(tcpClient, Name_IP(txtRemoteIP.Text),"C"));
                 UpdateClientListControl();
                
-                //The Index of the ClientInfo
-                int intIndex = listClients.Count - 1;
                 if (null == asyncCallBackReceive)
                 {
                     asyncCallBackReceive = new AsyncCallback(OnDataReceived);
@@ -467,6 +477,14 @@ namespace Client_und_Server
             catch (System.ArgumentOutOfRangeException ex3)
             {
                 MessageBox.Show(ex3.Message);
+            }
+            catch (System.FormatException ex4)
+            {
+                MessageBox.Show(ex4.Message);
+            }
+            catch (System.OverflowException ex5)
+            {
+                MessageBox.Show(ex5.Message);
             }
         }
         /// <summary>

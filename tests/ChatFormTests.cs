@@ -20,7 +20,7 @@ namespace Client_und_Server.Tests
     /// </summary>
     public class ChatFormTests : IDisposable
     {
-        static int intNextPort = 21000;
+        static int intNextPort = 61000;
         readonly List<TcpClient> listPeers = new List<TcpClient>();
         readonly Chat_Form form;
         readonly int intPort;
@@ -90,13 +90,16 @@ namespace Client_und_Server.Tests
         }
 
         [Fact]
-        public void Start_listening_refuses_an_empty_or_non_numeric_port()
+        public void Start_listening_refuses_an_empty_non_numeric_or_too_large_port()
         {
             Get<TextBox>("txtServerPort").Text = "";
             Assert.Equal("gültige Serverport-Nummer und Server IP-Adresse eingeben",
                          CloseMessageBox(() => Get<Button>("bttStartListening").PerformClick()));
             Get<TextBox>("txtServerPort").Text = "acht";
-            Assert.Equal(Assert.Throws<FormatException>(() => Convert.ToInt16("acht")).Message,
+            Assert.Equal(Assert.Throws<FormatException>(() => Convert.ToInt32("acht")).Message,
+                         CloseMessageBox(() => Get<Button>("bttStartListening").PerformClick()));
+            Get<TextBox>("txtServerPort").Text = "99999999999";
+            Assert.Equal(Assert.Throws<OverflowException>(() => Convert.ToInt32("99999999999")).Message,
                          CloseMessageBox(() => Get<Button>("bttStartListening").PerformClick()));
             Assert.True(Get<Button>("bttStartListening").Enabled);
             Assert.False(Get<Button>("bttStopListening").Enabled);
@@ -137,11 +140,17 @@ namespace Client_und_Server.Tests
         }
 
         [Fact]
-        public void Connect_to_a_closed_port_shows_the_socket_error()
+        public void Connect_to_a_closed_or_unreadable_port_shows_the_error()
         {
             Get<ComboBox>("combRemoteName").SelectedIndex = 0;
             string strMessage = CloseMessageBox(() => Get<Button>("bttConnect").PerformClick());
             Assert.Equal(new SocketException((int)SocketError.ConnectionRefused).Message, strMessage);
+            Get<TextBox>("txtServerPort").Text = "acht";
+            Assert.Equal(Assert.Throws<FormatException>(() => Convert.ToInt32("acht")).Message,
+                         CloseMessageBox(() => Get<Button>("bttConnect").PerformClick()));
+            Get<TextBox>("txtServerPort").Text = "99999999999";
+            Assert.Equal(Assert.Throws<OverflowException>(() => Convert.ToInt32("99999999999")).Message,
+                         CloseMessageBox(() => Get<Button>("bttConnect").PerformClick()));
             Assert.Empty(Get<ListBox>("listBoxClientList").Items);
         }
 
@@ -384,7 +393,7 @@ namespace Client_und_Server.Tests
                 throw failure;
         }
 
-        /// <summary>A port below 32768, which the form's Convert.ToInt16 takes, that is free now.</summary>
+        /// <summary>A free port above 32767, and above Linux's ephemeral ports (32768-60999).</summary>
         static int FreePort()
         {
             while (true)
