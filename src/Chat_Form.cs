@@ -800,17 +800,17 @@ namespace Client_und_Server
             {
                 if (listBoxClientList.SelectedIndex >= 0)
                 {
-                    string tmp_strHelp = listBoxClientList.Text.Substring(0, listBoxClientList.Text.IndexOf(":"));
+                    string strHelp = listBoxClientList.Text.Substring(0, listBoxClientList.Text.IndexOf(":"));
                     // The same ID-to-position rule as in the send handler applies here.
-                    int intDisConnIndex = Convert.ToInt16(tmp_strHelp);
+                    int intDisConnIndex = Convert.ToInt16(strHelp);
 
-                    ClientInfo sr3 = (ClientInfo)listClients[intDisConnIndex];
+                    ClientInfo cInfo = (ClientInfo)listClients[intDisConnIndex];
 
-                    if (sr3.tcpClient.Connected == true)
+                    if (cInfo.tcpClient.Connected == true)
                     {
-                        sr3.streamWriter.Close();
-                        sr3.networkStream.Close();
-                        sr3.tcpClient.Close();
+                        cInfo.streamWriter.Close();
+                        cInfo.networkStream.Close();
+                        cInfo.tcpClient.Close();
                         UpdateClientListControl();
                     }
                 }
