@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using System.Text;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
@@ -381,8 +380,7 @@ namespace Client_und_Server
                 // least one '\0'. A 3-byte read that decodes to a single char gives that char
                 // followed by three '\0'.
                 char[] chars = new char[intRead + 1];
-                Decoder d = cInfo.decoder;
-                int charLen = d.GetChars(cInfo.receiveBuffer, 0, intRead, chars, 0);
+                cInfo.decoder.GetChars(cInfo.receiveBuffer, 0, intRead, chars, 0);
                 //Contains the data which received from the remote client
                 string receivedString = new string(chars);
                 if (receivedString != "\uFEFF\0\0\0" )
@@ -408,12 +406,11 @@ namespace Client_und_Server
             {
                 MessageBox.Show(ex.Message);
             }
-            catch (System.IO.IOException ex)
+            catch (System.IO.IOException)
             {
                 // Any IOException on read is reported as a disconnect from the remote side, and
                 // the read loop ends for this client. The stream and the client are closed; the
                 // writer is not, as closing it could write to the broken connection.
-                string strError = ex.Message;
                 cInfo.networkStream.Close();
                 cInfo.tcpClient.Close();
                 AppendToRichEditControl(intIndex, "R", "Disconnect von remoter Seite aus");
