@@ -30,7 +30,7 @@ namespace Client_und_Server
         {
             this.lblServerIP = new System.Windows.Forms.Label();
             this.combServerIP = new System.Windows.Forms.ComboBox();
-            this.lblServerPorst = new System.Windows.Forms.Label();
+            this.lblServerPort = new System.Windows.Forms.Label();
             this.txtServerPort = new System.Windows.Forms.TextBox();
             this.bttStartListening = new System.Windows.Forms.Button();
             this.bttStopListening = new System.Windows.Forms.Button();
@@ -74,16 +74,16 @@ namespace Client_und_Server
             this.combServerIP.Size = new System.Drawing.Size(165, 24);
             this.combServerIP.TabIndex = 1;
             // 
-            // lblServerPorst
+            // lblServerPort
             // 
-            this.lblServerPorst.AutoSize = true;
-            this.lblServerPorst.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.lblServerPorst.Location = new System.Drawing.Point(40, 98);
-            this.lblServerPorst.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
-            this.lblServerPorst.Name = "lblServerPorst";
-            this.lblServerPorst.Size = new System.Drawing.Size(91, 17);
-            this.lblServerPorst.TabIndex = 2;
-            this.lblServerPorst.Text = "Server Port";
+            this.lblServerPort.AutoSize = true;
+            this.lblServerPort.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblServerPort.Location = new System.Drawing.Point(40, 98);
+            this.lblServerPort.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
+            this.lblServerPort.Name = "lblServerPort";
+            this.lblServerPort.Size = new System.Drawing.Size(91, 17);
+            this.lblServerPort.TabIndex = 2;
+            this.lblServerPort.Text = "Server Port";
             // 
             // txtServerPort
             // 
@@ -331,7 +331,7 @@ namespace Client_und_Server
             this.Controls.Add(this.bttStopListening);
             this.Controls.Add(this.bttStartListening);
             this.Controls.Add(this.txtServerPort);
-            this.Controls.Add(this.lblServerPorst);
+            this.Controls.Add(this.lblServerPort);
             this.Controls.Add(this.combServerIP);
             this.Controls.Add(this.lblServerIP);
             this.Controls.Add(this.groupBox1);
@@ -350,7 +350,7 @@ namespace Client_und_Server
 
         private System.Windows.Forms.Label lblServerIP;
         private System.Windows.Forms.ComboBox combServerIP;
-        private System.Windows.Forms.Label lblServerPorst;
+        private System.Windows.Forms.Label lblServerPort;
         private System.Windows.Forms.TextBox txtServerPort;
         private System.Windows.Forms.Button bttStartListening;
         private System.Windows.Forms.Button bttStopListening;
